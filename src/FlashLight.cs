@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public partial class FlashLight : MonoBehaviour
+{
+    private void Start()
+    {
+        // Registers with the controller so the dusk and dawn crossing toggles this lamp together
+        // with all others.
+        FindObjectOfType<FlashLightController>().flash_Lights.Add(this);
+        light = GetComponentInChildren<Light>();
+        // Toggles once at startup, so the lamp starts in the opposite state to its child light's
+        // saved active state.
+        LightOnOrOff();
+    }
+
+    public void LightOnOrOff()
+    {
+        light.gameObject.SetActive(!light.gameObject.activeSelf);
+    }
+}

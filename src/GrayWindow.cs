@@ -1,0 +1,16 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public partial class GrayWindow : MonoBehaviour
+{
+    public void StartGraw(PlaceForBuilding place)
+    {
+        this.place = place;
+    }
+
+    public void BuildByButton()
+    {
+        // Requires a GrawBuild on the plot passed to StartGraw beforehand.
+        place.GetComponent<GrawBuild>().StartBuild();
+    }
+}

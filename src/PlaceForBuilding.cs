@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public partial class PlaceForBuilding : Place
+{
+    public void DoHouseGrey()
+    {
+        // Dark grey at a quarter of full brightness marks a plot the player does not own.
+        MainRenderer.material.color = new Color(1/4f, 1/4f, 1/4f);
+    }
+
+    private void Start()
+    {
+        if (players_place == false)
+        {
+            DoHouseGrey();
+        }
+    }
+}
