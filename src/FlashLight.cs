@@ -2,6 +2,8 @@ using UnityEngine;
 
 public partial class FlashLight : MonoBehaviour
 {
+    private Light light;
+
     private void Start()
     {
         // Registers with the controller so the dusk and dawn crossing toggles this lamp together

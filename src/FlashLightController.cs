@@ -3,6 +3,7 @@ using UnityEngine;
 
 public partial class FlashLightController : MonoBehaviour
 {
+    public Transform Sun;
     public List<FlashLight> flash_Lights = new List<FlashLight>();
     public List<LightsInWindows> windows_Lights = new List<LightsInWindows>();
 

@@ -3,6 +3,13 @@ using UnityEngine;
 
 public partial class GrawBuild : MonoBehaviour
 {
+    public GameObject place;
+    public LightsInWindows lights_Prefab;
+    public Vector3 if_need_translate;
+    public float stage_time;
+    private float timer;
+    private int stage;
+    private bool need_graw;
     public List<GameObject> stadies_prefabs = new List<GameObject>();
 
     public void StartBuild()

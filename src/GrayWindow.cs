@@ -3,6 +3,8 @@ using UnityEngine.EventSystems;
 
 public partial class GrayWindow : MonoBehaviour
 {
+    private PlaceForBuilding place;
+
     public void StartGraw(PlaceForBuilding place)
     {
         this.place = place;

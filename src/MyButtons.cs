@@ -1,8 +1,11 @@
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
-public partial class MyButtons : MonoBehaviour
+public partial class MyButtons : MonoBehaviour, IPointerDownHandler
 {
+    public UnityEvent click = new UnityEvent();
+    private PlaceForBuilding place;
     private bool can_clicked = true;
 
     private void Start()

@@ -2,6 +2,9 @@ using UnityEngine;
 
 public partial class PlaceForBuilding : Place
 {
+    public bool players_place;
+    public Renderer MainRenderer;
+
     public void DoHouseGrey()
     {
         // Dark grey at a quarter of full brightness marks a plot the player does not own.
