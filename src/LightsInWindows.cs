@@ -5,7 +5,7 @@ public class LightsInWindows : MonoBehaviour
 {
     public List<Transform> windows = new List<Transform>();
 
-    private void Start()
+    private void Awake()
     {
         // Includes this object's own Transform, so toggling also switches the root object.
         windows.AddRange(GetComponentsInChildren<Transform>());

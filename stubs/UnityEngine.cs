@@ -31,6 +31,7 @@ public class Object
         GameObject copy = Copy(original as GameObject ?? (original as Component).gameObject, parent);
         copy.transform.position = position;
         copy.transform.rotation = rotation;
+        Array.ForEach(copy.transform.GetComponentsInChildren<MonoBehaviour>(), b => b.Call("Awake"));
         return copy as T ?? copy.GetComponent<T>();
     }
 

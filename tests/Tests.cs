@@ -40,7 +40,9 @@ public class Tests
         town.Run(6.5f);
         Assert.Equal(1, build.place.transform.childCount);
         town.Run(11.5f);
-        Assert.NotNull(town.WindowLightsLit);
+        Assert.False(town.WindowLightsLit);
+        town.Run(14);
+        Assert.True(town.WindowLightsLit);
         Assert.Null(town.own.GetComponent<GrawBuild>());
     }
 }
