@@ -6,6 +6,7 @@ public partial class FlashLightController : MonoBehaviour
     public Transform Sun;
     public List<FlashLight> flash_Lights = new List<FlashLight>();
     public List<LightsInWindows> windows_Lights = new List<LightsInWindows>();
+    public bool night;
 
     /// <summary>
     /// Starts just above the 20-degree threshold, so the first frame only triggers if the sun is
@@ -19,6 +20,7 @@ public partial class FlashLightController : MonoBehaviour
         if ((Sun.rotation.eulerAngles.x <= 25 && pre_x > 25 && pre_x < 300) ||
             (Sun.rotation.eulerAngles.x >= 20 && pre_x < 20 && Sun.rotation.eulerAngles.x < 300))
         {
+            night = !night;
             foreach (FlashLight f in flash_Lights)
             {
                 f.LightOnOrOff();

@@ -44,9 +44,11 @@ public partial class GrawBuild : MonoBehaviour
         else
         {
             LightsInWindows lights = Instantiate(lights_Prefab, transform.position + if_need_translate, Quaternion.identity, transform);
-            // Toggled once after spawning so the window lights match the current day or night
-            // state.
-            lights.LightOnOrOff();
+            // Toggled by day only, as the prefab's windows are lit.
+            if (!FindObjectOfType<FlashLightController>().night)
+            {
+                lights.LightOnOrOff();
+            }
             // Removes only this component, leaving the finished building and lights in place.
             Destroy(this);
         }

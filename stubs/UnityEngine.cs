@@ -29,8 +29,6 @@ public class Object
     public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
     {
         GameObject copy = Copy(original as GameObject ?? (original as Component).gameObject, parent);
-        copy.transform.position = position;
-        copy.transform.rotation = rotation;
         Array.ForEach(copy.transform.GetComponentsInChildren<MonoBehaviour>(), b => b.Call("Awake"));
         return copy as T ?? copy.GetComponent<T>();
     }

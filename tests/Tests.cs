@@ -27,21 +27,23 @@ public class Tests
         Assert.True(town.WindowInFront);
     }
 
-    [Fact]
-    public void BuildButtonGrowsThePlotStageByStage()
+    [Theory]
+    [InlineData(0)]
+    [InlineData(4)]
+    public void BuildButtonGrowsThePlotStageByStage(float late)
     {
         Example town = new Example();
-        town.Run(1);
+        town.Run(1 + late);
         Example.Click(town.own);
         GrawBuild build = town.own.GetComponent<GrawBuild>();
         town.window.BuildByButton();
-        town.Run(5.5f);
+        town.Run(5.5f + late);
         Assert.Equal(0, build.place.transform.childCount);
-        town.Run(6.5f);
+        town.Run(6.5f + late);
         Assert.Equal(1, build.place.transform.childCount);
-        town.Run(11.5f);
-        Assert.False(town.WindowLightsLit);
-        town.Run(14);
+        town.Run(11.5f + late);
+        Assert.Equal(late > 0, town.WindowLightsLit);
+        town.Run(14 + late);
         Assert.True(town.WindowLightsLit);
         Assert.Null(town.own.GetComponent<GrawBuild>());
     }
