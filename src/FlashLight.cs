@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class FlashLight : MonoBehaviour
+public class FlashLight : MonoBehaviour
 {
     private Light light;
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public partial class FlashLightController : MonoBehaviour
+public class FlashLightController : MonoBehaviour
 {
     public Transform Sun;
     public List<FlashLight> flash_Lights = new List<FlashLight>();

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public partial class GrawBuild : MonoBehaviour
+public class GrawBuild : MonoBehaviour
 {
     public GameObject place;
     public LightsInWindows lights_Prefab;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 
-public partial class GrayWindow : MonoBehaviour
+public class GrayWindow : MonoBehaviour
 {
     private PlaceForBuilding place;
 

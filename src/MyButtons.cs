@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
-public partial class MyButtons : MonoBehaviour, IPointerDownHandler
+public class MyButtons : MonoBehaviour, IPointerDownHandler
 {
     public UnityEvent click = new UnityEvent();
     private PlaceForBuilding place;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class PlaceForBuilding : Place
+public class PlaceForBuilding : Place
 {
     public bool players_place;
     public Renderer MainRenderer;
